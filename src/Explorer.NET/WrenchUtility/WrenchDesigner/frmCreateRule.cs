@@ -1,0 +1,422 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Windows.Forms;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Grid;
+using System.Text.RegularExpressions;
+
+using Shared;
+using WMsg;
+
+namespace WrenchUtility
+{
+    public partial class frmCreateRule : System.Windows.Forms.Form
+    {
+        Tools oTools = null;
+        int iObjType = -1;
+        DataSet oDsRules = new DataSet();
+        DataTable oDtRules = new DataTable();
+        string sLastGroup = string.Empty;
+
+        public frmCreateRule(ref Tools roTools)
+        {
+            InitializeComponent();
+            oTools = roTools;
+        }
+
+        private void btnAddProperty_Click(object sender, EventArgs e)
+        {
+            int iMaxNo = 0;
+            try
+            {
+                frmAddProperty ofrmAddProperty = new frmAddProperty(ref oTools, iObjType);
+                ofrmAddProperty.ShowDialog();
+                DataTable dtNew = ofrmAddProperty.oDtSelected;
+                if (ofrmAddProperty.DialogResult == DialogResult.OK)
+                {
+                    try
+                    {
+                        if (oDtRules != null && oDtRules.Rows.Count > 0)
+                            iMaxNo = Convert.ToInt32( oDtRules.Compute("MAX(SL_NO)", string.Empty));
+
+
+                    }
+                    catch
+                    { }
+                    iMaxNo++;
+                    for (int ii = 0; ii < dtNew.Rows.Count; ii++)
+                    {
+                        dtNew.Rows[ii]["SL_NO"] = iMaxNo;
+                        dtNew.Rows[ii]["APPEND_CONDITION"] = "AND";
+                        iMaxNo++;
+                    }
+
+                    dtNew.AcceptChanges();
+
+                    oDtRules.Merge(ofrmAddProperty.oDtSelected);
+                    oDtRules.AcceptChanges();
+                    grdRules.DataSource =oDtRules.DefaultView;
+                }
+            }
+            catch (Exception)
+            { }
+        }
+
+        private void frmCreateRule_Load(object sender, EventArgs e)
+        {
+            iObjType = 0;
+            FillFolderRule();
+        }
+
+        void FillFolderRule()
+        {
+            string sErr = string.Empty;
+            string[] sFilters = new string[1];
+            try
+            {                
+                DataSet dsRules = new DataSet();
+                sFilters[0] = string.Format("*,SELECT  '' AS GROUP_VAL,0 AS SL_NO ,FIELD_ID, FIELD_NAME,DESCRIPTION,FIELD_TYPE,TABLE_ALIAS,'Wrench Property' AS PROPERTY_TYPE,0 AS IS_CUSTOM , 2 as EDITOR_TYPE,0 AS OPERATOR_ID,'' AS APPEND_CONDITION,'' VALUE,'' AS INTERNAL_VALUE FROM EXPLORER_RULE_FIELDS\r\n                                WHERE 1=2 order by DESCRIPTION", iObjType);
+
+                if (oTools.GetData(oTools.Native, sFilters, ref dsRules, ref sErr) < 1)
+                    throw new Exception(sErr);
+                if (dsRules == null || dsRules.Tables.Count == 0)
+                    throw new Exception("Failed to read property details.");
+
+                dsRules = new DataSet();
+                dsRules.ReadXml(@"D:\Rule.XML", XmlReadMode.ReadSchema);
+                oDtRules = dsRules.Tables[0].Copy();
+                oDtRules.DefaultView.Sort = "SL_NO";
+                oDtRules.Columns.Add("OBJECT", typeof(System.String), "0");
+                grdRules.DataSource = oDtRules.DefaultView;
+            }
+            catch (Exception)
+            { }
+        }
+
+        private void button1_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                DevExpress.XtraGrid.Views.Grid.GridView view = (DevExpress.XtraGrid.Views.Grid.GridView)grdRules.DefaultView;
+                int[] iSelectedRowHandles = view.GetSelectedRows();
+                if (view.RowCount == 0 || view.SelectedRowsCount == 0)
+                    return;
+                
+                
+                    for (int ii = iSelectedRowHandles.Length - 1; ii >= 0; ii--)
+                    {
+                        if (iSelectedRowHandles[ii] < 0)
+                        {
+                            continue;
+                        }
+                        else
+                        {
+                            try
+                            {
+                                oDtRules.Rows.Remove(view.GetDataRow(iSelectedRowHandles[ii]));
+                            }
+                            catch { }
+                        }
+                    }
+                
+                oDtRules.AcceptChanges(); int iSlNo = 1;
+
+                for (int ii = 0; ii < oDtRules.Rows.Count; ii++)
+                {
+                    oDtRules.Rows[ii]["SL_NO"] = iSlNo;
+                    iSlNo++;
+                }
+                oDtRules.AcceptChanges();
+            }
+            catch (Exception)
+            { }
+        }
+
+        void ValidateRule()
+        {
+            try
+            {
+                DataTable dtGroupRow = null;
+                gvRules.PostEditor();
+                oDtRules.AcceptChanges();
+                dtGroupRow = oDtRules.Clone();
+                DataRow[] drGroupRow = oDtRules.Select(@"GROUP_VAL='('  or (APPEND_CONDITION<>'AND' AND APPEND_CONDITION<>'OR' )");
+                if (drGroupRow.Length > 0)
+                {
+                    dtGroupRow = drGroupRow.CopyToDataTable();
+                    dtGroupRow.DefaultView.Sort = "SL_NO";
+                    string sRuleCount = string.Empty;
+                    string sLogic = string.Empty;
+                    for (int ii = 0; ii < dtGroupRow.Rows.Count; ii++)
+                    {
+                        if (dtGroupRow.Rows[ii]["GROUP_VAL"].ToString().Trim().Length > 0)
+                            sRuleCount += dtGroupRow.Rows[ii]["GROUP_VAL"].ToString().Trim();
+                        sLogic = dtGroupRow.Rows[ii]["APPEND_CONDITION"].ToString().Trim();
+                        if(sLogic.Contains(")") || sLogic.Contains("("))
+                            sRuleCount += sLogic;
+                    }
+
+                    if(sRuleCount.Contains("(") || sRuleCount.Contains(")"))
+                    { 
+                        sRuleCount = sRuleCount.Replace(" ", "").Replace("()AND", "").Replace("()OR", "").Replace("AND()", "").Replace("OR()", "").Replace("()","");
+
+                        if (sRuleCount.Contains("()"))
+                        {
+                            bool loopCon = true;
+                            while (loopCon)
+                            {
+                                loopCon = false;
+                                sRuleCount = sRuleCount.Replace(" ", "").Replace("()AND", "").Replace("()OR", "").Replace("AND()", "").Replace("OR()", "").Replace("()", "");
+                                if (sRuleCount.Contains("()"))
+                                {
+                                    loopCon = true;
+                                }
+                            }
+                            
+                        }
+                    }
+                    if (sRuleCount.Contains("(") || sRuleCount.Contains(")"))
+                    {
+                        MessageBox.Show("Please define a valid rule logic(provide brackets properly).", oTools.ApplicationName,
+                        MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        return;
+
+                    }
+                }
+            }
+            catch (Exception)
+            { }
+        }
+
+        private void btnAddGroup_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                ValidateRule();
+                string sRuleScript = string.Empty;
+                string sOperator = string.Empty;
+                string sValue = string.Empty;
+                string sAppend = string.Empty;
+                Int32 iOperId = 0;
+
+                if (oDtRules == null || oDtRules.Rows.Count == 0)
+                    return;
+
+                DataRow[] drProperty = oDtRules.Select("OPERATOR_ID IS NULL");
+                if (drProperty.Length > 0)
+                {
+                    MessageBox.Show("Please give operator for all properties.", oTools.ApplicationName,
+                        MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
+
+                }
+
+
+                drProperty = oDtRules.Select("OPERATOR_ID in (13,14) AND VALUE<>''");
+
+                if (drProperty.Length > 0)
+                {
+                    MessageBox.Show("Value will not accept with 'Is blank' or 'Is not Blank' opertors  .", oTools.ApplicationName,
+                        MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    for (int ii = 0; ii < drProperty.Length; ii++)
+                    {
+                        drProperty[ii]["VALUE"] = System.DBNull.Value;
+                        drProperty[ii]["INTERNAL_VALUE"] = System.DBNull.Value;
+                    }
+                    oDtRules.AcceptChanges();
+                }
+
+
+
+                gvRules.PostEditor();
+                oDtRules.AcceptChanges();
+
+                for (int ii = 0; ii < oDtRules.Rows.Count; ii++)
+                {
+                    if (sRuleScript.Length > 0) sRuleScript += "\r\n";
+
+                    sOperator = string.Empty;
+                    iOperId = 0;
+                    sValue = string.Empty;
+
+                    #region "Group Value"
+                    if (oDtRules.Rows[ii]["GROUP_VAL"].ToString().Trim().Length > 0)
+                    {
+                        sRuleScript += oDtRules.Rows[ii]["GROUP_VAL"].ToString();
+                        sRuleScript += "\r\n";
+                    }
+
+                    #endregion
+
+                    #region "Append Details"
+                    sAppend = oDtRules.Rows[ii]["APPEND_CONDITION"].ToString();
+                    
+                    #endregion
+                    sRuleScript += "[" + oDtRules.Rows[ii]["DESCRIPTION"].ToString() + "]";
+                    
+                    #region "Operator"
+                    iOperId = oTools.ConvertToInt(oDtRules.Rows[ii]["OPERATOR_ID"].ToString());
+                    switch (iOperId)
+                    {
+                        case 1:
+                            sOperator = " = '"; break;
+                        case 2:
+                            sOperator = " <> '"; break;
+                        case 3:
+                            sOperator = " > '"; break;
+                        case 4:
+                            sOperator = " >= '"; break;
+                        case 5:
+                            sOperator = " < '"; break;
+                        case 6:
+                            sOperator = " <= '"; break;
+                        case 7:
+                            sOperator = " LIKE '%"; break;
+                        case 8:
+                            sOperator = " NOT LIKE '%"; break;
+                        case 9:
+                            sOperator = " LIKE '"; break;
+                        case 10:
+                            sOperator = " LIKE '"; break;
+                        case 11:
+                            sOperator = " LIKE '"; break;
+                        case 12:
+                            sOperator = " NOT LIKE '"; break;
+                        case 13:
+                            sOperator = " IS NULL "; break;
+                        case 14:
+                            sOperator = " IS NOT NULL "; break;
+                        case 15:
+                            sOperator = " IN ( "; break;
+                        case 16:
+                            sOperator = " NOT IN ( "; break;
+                    }
+
+                    sRuleScript += sOperator;
+                    #endregion
+
+
+                    sValue = oDtRules.Rows[ii]["VALUE"].ToString();
+
+                    #region "Value"
+                    if (iOperId <= 6 || iOperId == 10 || iOperId == 11 || iOperId == 12)
+                    {
+                        sRuleScript += sValue + "' ";
+                    }
+
+                    if (iOperId == 7 || iOperId == 8 || iOperId == 9)
+                    {
+                        sRuleScript +=  sValue + "%' ";
+                    }
+                    
+                    if(iOperId==15 || iOperId == 16)
+                    {
+                        string[] sTemp=sValue.Split(',');
+                        if(sTemp.Length>0)
+                        {
+                            sValue=string.Empty;
+                            for (int jj = 0; jj < sTemp.Length; jj++)
+                            {
+                                if (sValue.Length > 0) sValue += " , ";
+
+
+                                sValue += "'" + sTemp[jj].ToString() + "'";
+                            }
+                            sRuleScript += sValue + " ) ";
+                        }
+                    }
+
+                    if (sAppend.Contains("(") || sAppend.Contains(")"))
+                    {
+                        sAppend = sAppend.Replace("(", "\r\n(\r\n");
+                        sAppend = sAppend.Replace(")", "\r\n)\r\n");
+                    }
+
+                    if (ii + 1 != oDtRules.Rows.Count)
+                        sRuleScript += sAppend + " ";
+                    else
+                    {
+                        sAppend = sAppend.Replace("AND", "").Replace("OR", "");
+                        sRuleScript += sAppend + " ";
+                    }
+                    #endregion
+                }
+
+                txtQuery.Text = sRuleScript;
+            }
+            catch (Exception)
+            { }
+        }
+
+        private void button3_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        private void btnMovUp_Click(object sender, EventArgs e)
+        {
+            MoveUpOrDown("UP");
+        }
+
+        void MoveUpOrDown(string sOperation)
+        {
+            int iRowHandler = -1; System.Data.DataRow dataRow = null;
+            int iRowNextHandler = -2; System.Data.DataRow dataRowDown = null;
+            System.Data.DataRow dataRowSel = null;
+            int iSlNo = -1;
+
+            try
+            {
+                DevExpress.XtraGrid.Views.Grid.GridView view = gvRules as GridView;
+
+                if (view.GetSelectedRows().Length == 0) return;
+
+                dataRowSel = view.GetDataRow(view.GetSelectedRows()[0]);
+                if (sOperation == "DOWN")
+                {
+                    iRowHandler = view.GetNextVisibleRow(view.GetSelectedRows()[0]);
+                    dataRowDown = view.GetDataRow(iRowHandler);
+                    
+                    if (dataRowDown != null)
+                    {
+                        int.TryParse(dataRowSel["SL_NO"].ToString(), out iSlNo);
+                        dataRowSel["SL_NO"] = dataRowDown["SL_NO"];
+                        dataRowDown["SL_NO"] = iSlNo;
+                    }
+                    
+                }
+                else if (sOperation == "UP")
+                {
+                    iRowNextHandler = view.GetPrevVisibleRow(view.GetSelectedRows()[0]);
+                    dataRow = view.GetDataRow(iRowNextHandler);
+                    
+                    if (dataRow != null) 
+                    {
+                        int.TryParse(dataRowSel["SL_NO"].ToString(), out iSlNo);
+                        dataRowSel["SL_NO"] = dataRow["SL_NO"];
+                        dataRow["SL_NO"] = iSlNo;
+                    } 
+                }
+                oDtRules.AcceptChanges();
+                view.RefreshData();
+                oDtRules.DefaultView.Sort = "SL_NO";
+            }
+            catch (Exception ex)
+            {
+                try
+                {
+                    oTools.ErrorLog(ex.ToString(), ex.Message, "", this.Name, "LEVEL MGR");
+                }
+                catch { }
+            }
+        }
+
+        private void btnMoveDown_Click(object sender, EventArgs e)
+        {
+            MoveUpOrDown("DOWN");
+        }
+        
+    }
+}
