@@ -47,7 +47,7 @@ namespace WrenchUtility
                             System.Data.DataRow[] oRows = odsConfigValues.Tables[0].Select("KEY_NAME='Native DB Connect String'");
                             if (oRows.Length > 0)
                             {
-                                Shared.Cryptography.Decrypt_String(oRows[0]["KEY_VALUE"].ToString(), ref vsConnectString, ref vsErrorDescription);
+                                Cryptography.Decrypt_String(oRows[0]["KEY_VALUE"].ToString(), ref vsConnectString, ref vsErrorDescription);
                                 vsConnectString = vsConnectString.Replace("\0", "");
                             }
 

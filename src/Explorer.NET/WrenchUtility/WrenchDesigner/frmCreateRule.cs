@@ -8,7 +8,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using System.Text.RegularExpressions;
 
 using Shared;
-using WMsg;
 
 namespace WrenchUtility
 {
