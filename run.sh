@@ -16,14 +16,17 @@ install() {
   fi
 }
 
-# MariaDB with the wrench database and user, the schema and the sample data.
+# The schema and the sample data, loaded anew.
+load() { cat src/Wrench/Database/schema.sql examples/sample-data.sql | mariadb wrench; }
+
+# MariaDB with the wrench database and user; the schema and the sample data where they are missing.
 database() {
   mariadb-admin ping >/dev/null 2>&1 || service mariadb start
   mariadb -e "CREATE DATABASE IF NOT EXISTS wrench;
     CREATE USER IF NOT EXISTS 'wrench'@'localhost' IDENTIFIED BY 'wrench';
     CREATE USER IF NOT EXISTS 'wrench'@'127.0.0.1' IDENTIFIED BY 'wrench';
     GRANT ALL ON wrench.* TO 'wrench'@'localhost'; GRANT ALL ON wrench.* TO 'wrench'@'127.0.0.1';"
-  cat src/Wrench/Database/schema.sql examples/sample-data.sql | mariadb wrench
+  mariadb wrench -e "SELECT 1 FROM SYS_CONFIG" >/dev/null 2>&1 || load
 }
 
 # The SQL Server stand-in on 127.0.0.1:$PORT, in the background.
@@ -43,7 +46,8 @@ dotnet build
 database
 standin
 case "${1:-test}" in
-  test)  gui dotnet test tests/WrenchUtility.Tests.csproj --no-build ;;
+  test)  status=0; gui dotnet test tests/WrenchUtility.Tests.csproj --no-build || status=$?
+         load; exit $status ;;
   start) gui mono examples/bin/Debug/net48/WrenchExample.exe "${2:-rule}" ;;
   *)     echo "usage: bash run.sh test | bash run.sh start rule|lov" >&2; exit 2 ;;
 esac

@@ -25,10 +25,9 @@ namespace WrenchUtility.Tests
         {
             Ui.Answer(() => Ui.Press(oForm, "Add Property"), f =>
             {
-                DataGridView oGrid = Ui.Find<DataGridView>(f, "grdProperties");
-                oGrid.ClearSelection();
-                foreach (DataGridViewRow oRow in oGrid.Rows)
-                    oRow.Selected = sNames.Contains(oRow.Cells[0].Value.ToString());
+                CheckedListBox oList = Ui.Find<CheckedListBox>(f, "lstProperties");
+                for (int ii = 0; ii < oList.Items.Count; ii++)
+                    oList.SetItemChecked(ii, sNames.Contains(oList.Items[ii].ToString()));
                 Ui.Press(f, "OK");
             });
         }

@@ -24,37 +24,22 @@ namespace WrenchUtility
 
         private void InitializeComponent()
         {
-            this.grdProperties = new System.Windows.Forms.DataGridView();
-            this.gcDescription = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.lstProperties = new System.Windows.Forms.CheckedListBox();
             this.panel1 = new System.Windows.Forms.Panel();
             this.btnCancel = new System.Windows.Forms.Button();
             this.btnOK = new System.Windows.Forms.Button();
-            ((System.ComponentModel.ISupportInitialize)(this.grdProperties)).BeginInit();
             this.panel1.SuspendLayout();
             this.SuspendLayout();
             // 
-            // grdProperties
+            // lstProperties
             // 
-            this.grdProperties.AllowUserToAddRows = false;
-            this.grdProperties.AllowUserToDeleteRows = false;
-            this.grdProperties.AutoGenerateColumns = false;
-            this.grdProperties.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
-            this.gcDescription});
-            this.grdProperties.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.grdProperties.Location = new System.Drawing.Point(3, 3);
-            this.grdProperties.Name = "grdProperties";
-            this.grdProperties.ReadOnly = true;
-            this.grdProperties.RowHeadersVisible = false;
-            this.grdProperties.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-            this.grdProperties.Size = new System.Drawing.Size(296, 302);
-            this.grdProperties.TabIndex = 0;
-            // 
-            // gcDescription
-            // 
-            this.gcDescription.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-            this.gcDescription.DataPropertyName = "DESCRIPTION";
-            this.gcDescription.HeaderText = "Property";
-            this.gcDescription.Name = "gcDescription";
+            this.lstProperties.CheckOnClick = true;
+            this.lstProperties.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lstProperties.IntegralHeight = false;
+            this.lstProperties.Location = new System.Drawing.Point(3, 3);
+            this.lstProperties.Name = "lstProperties";
+            this.lstProperties.Size = new System.Drawing.Size(296, 302);
+            this.lstProperties.TabIndex = 0;
             // 
             // panel1
             // 
@@ -91,7 +76,7 @@ namespace WrenchUtility
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(302, 344);
-            this.Controls.Add(this.grdProperties);
+            this.Controls.Add(this.lstProperties);
             this.Controls.Add(this.panel1);
             this.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.MaximizeBox = false;
@@ -102,7 +87,6 @@ namespace WrenchUtility
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Add Property";
             this.Load += new System.EventHandler(this.frmAddProperty_Load);
-            ((System.ComponentModel.ISupportInitialize)(this.grdProperties)).EndInit();
             this.panel1.ResumeLayout(false);
             this.ResumeLayout(false);
 
@@ -110,8 +94,7 @@ namespace WrenchUtility
 
         #endregion
 
-        private System.Windows.Forms.DataGridView grdProperties;
-        private System.Windows.Forms.DataGridViewTextBoxColumn gcDescription;
+        private System.Windows.Forms.CheckedListBox lstProperties;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Button btnCancel;
         private System.Windows.Forms.Button btnOK;

@@ -42,8 +42,8 @@ namespace WrenchUtility
                     return;
                 }
                 oDtProperties = odsCursor.Tables[0];
-                grdProperties.DataSource = oDtProperties.DefaultView;
-                grdProperties.ClearSelection();
+                for (int ii = 0; ii < oDtProperties.Rows.Count; ii++)
+                    lstProperties.Items.Add(oDtProperties.Rows[ii]["DESCRIPTION"].ToString());
             }
             catch (Exception oEx)
             {
@@ -54,11 +54,8 @@ namespace WrenchUtility
         private void btnOK_Click(object sender, EventArgs e)
         {
             oDtSelected = oDtProperties.Clone();
-            for (int ii = 0; ii < grdProperties.Rows.Count; ii++)
-            {
-                if (grdProperties.Rows[ii].Selected)
-                    oDtSelected.ImportRow(((DataRowView)grdProperties.Rows[ii].DataBoundItem).Row);
-            }
+            foreach (int iIndex in lstProperties.CheckedIndices)
+                oDtSelected.ImportRow(oDtProperties.Rows[iIndex]);
             DialogResult = DialogResult.OK;
         }
 
