@@ -9,6 +9,7 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
@@ -24,6 +25,11 @@ namespace DevExpress.XtraGrid
             AllowUserToAddRows = false;
             SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             DataError += (s, e) => e.ThrowException = false;
+            // The shared combo editor starts empty on an empty cell, not on the last value picked.
+            EditingControlShowing += (s, e) =>
+            {
+                if (e.Control is ComboBox && CurrentCell.Value is DBNull) ((ComboBox)e.Control).SelectedIndex = -1;
+            };
         }
 
         public BaseView MainView { get; set; }
@@ -62,6 +68,7 @@ namespace DevExpress.XtraGrid
             if (oImageCombo != null)
             {
                 DataGridViewComboBoxColumn oBox = new DataGridViewComboBoxColumn();
+                oBox.CellTemplate = new ImageComboBoxCell();
                 oBox.DataSource = oImageCombo.Items;
                 oBox.DisplayMember = "Description";
                 oBox.ValueMember = "Value";
@@ -81,6 +88,24 @@ namespace DevExpress.XtraGrid
             oResult.HeaderText = oCol.Caption;
             if (oCol.Width > 0) oResult.Width = oCol.Width;
             return oResult;
+        }
+    }
+
+    // A cell of an image combo column: shows an item's description and stores the item's value.
+    class ImageComboBoxCell : DataGridViewComboBoxCell
+    {
+        List<ImageComboBoxItem> Items { get { return (List<ImageComboBoxItem>)((DataGridViewComboBoxColumn)OwningColumn).DataSource; } }
+
+        protected override object GetFormattedValue(object oValue, int iRowIndex, ref DataGridViewCellStyle oStyle, TypeConverter oValueConverter, TypeConverter oFormattedConverter, DataGridViewDataErrorContexts eContext)
+        {
+            ImageComboBoxItem oItem = Items.Find(i => Equals(i.Value, oValue));
+            return oItem == null ? string.Empty : oItem.Description;
+        }
+
+        public override object ParseFormattedValue(object oFormattedValue, DataGridViewCellStyle oStyle, TypeConverter oFormattedConverter, TypeConverter oValueConverter)
+        {
+            ImageComboBoxItem oItem = Items.Find(i => i.Description == Convert.ToString(oFormattedValue));
+            return oItem == null ? (object)DBNull.Value : oItem.Value;
         }
     }
 
