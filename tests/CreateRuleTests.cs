@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using DevExpress.XtraEditors.Controls;
 using Shared;
 using Xunit;
 
@@ -34,16 +33,24 @@ namespace WrenchUtility.Tests
 
         static DataGridView Rules(Form oForm) { return Ui.Find<DataGridView>(oForm, "grdRules"); }
 
-        // Sets the row's cells in the grid; the operator is picked by its name.
+        // Sets the row's cells in the grid as a user does: the combos' entries picked by their text.
         static void SetRow(Form oForm, int iRow, string sGroup, string sOperator, string sValue, string sAppend)
         {
             DataGridView oGrid = Rules(oForm);
-            DataGridViewCellCollection oCells = oGrid.Rows[iRow].Cells;
-            IEnumerable<ImageComboBoxItem> oOperators = (IEnumerable<ImageComboBoxItem>)((DataGridViewComboBoxColumn)oGrid.Columns["gcOperator"]).DataSource;
-            if (sGroup != null) oCells["gcGroup"].Value = sGroup;
-            if (sOperator != null) oCells["gcOperator"].Value = oOperators.First(i => i.Description == sOperator).Value;
-            if (sValue != null) oCells["gcValue"].Value = sValue;
-            if (sAppend != null) oCells["gcAppendBy"].Value = sAppend;
+            if (sGroup != null) Pick(oGrid, oGrid.Rows[iRow].Cells["gcGroup"], sGroup);
+            if (sOperator != null) Pick(oGrid, oGrid.Rows[iRow].Cells["gcOperator"], sOperator);
+            if (sValue != null) oGrid.Rows[iRow].Cells["gcValue"].Value = sValue;
+            if (sAppend != null) Pick(oGrid, oGrid.Rows[iRow].Cells["gcAppendBy"], sAppend);
+        }
+
+        static void Pick(DataGridView oGrid, DataGridViewCell oCell, string sText)
+        {
+            oGrid.CurrentCell = oCell;
+            oGrid.BeginEdit(false);
+            ComboBox oEditor = (ComboBox)oGrid.EditingControl;
+            oEditor.SelectedIndex = oEditor.FindStringExact(sText);
+            oGrid.CommitEdit(DataGridViewDataErrorContexts.Commit);
+            oGrid.EndEdit();
         }
 
         static List<string> Generate(Form oForm, int iMessages)

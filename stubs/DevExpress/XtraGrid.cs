@@ -94,17 +94,17 @@ namespace DevExpress.XtraGrid
     // A cell of an image combo column: shows an item's description and stores the item's value.
     class ImageComboBoxCell : DataGridViewComboBoxCell
     {
-        List<ImageComboBoxItem> Items { get { return (List<ImageComboBoxItem>)((DataGridViewComboBoxColumn)OwningColumn).DataSource; } }
+        List<ImageComboBoxItem> ImageItems { get { return (List<ImageComboBoxItem>)((DataGridViewComboBoxColumn)OwningColumn).DataSource; } }
 
         protected override object GetFormattedValue(object oValue, int iRowIndex, ref DataGridViewCellStyle oStyle, TypeConverter oValueConverter, TypeConverter oFormattedConverter, DataGridViewDataErrorContexts eContext)
         {
-            ImageComboBoxItem oItem = Items.Find(i => Equals(i.Value, oValue));
+            ImageComboBoxItem oItem = ImageItems.Find(i => Equals(i.Value, oValue));
             return oItem == null ? string.Empty : oItem.Description;
         }
 
         public override object ParseFormattedValue(object oFormattedValue, DataGridViewCellStyle oStyle, TypeConverter oFormattedConverter, TypeConverter oValueConverter)
         {
-            ImageComboBoxItem oItem = Items.Find(i => i.Description == Convert.ToString(oFormattedValue));
+            ImageComboBoxItem oItem = ImageItems.Find(i => i.Description == Convert.ToString(oFormattedValue));
             return oItem == null ? (object)DBNull.Value : oItem.Value;
         }
     }
