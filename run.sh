@@ -8,7 +8,8 @@ PORT=14330
 
 # Debian's Mono, Windows Forms, Xvfb and MariaDB.
 install() {
-  if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || ! command -v mariadb >/dev/null \
+  if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || ! command -v xauth >/dev/null \
+     || ! command -v mariadb >/dev/null || [ ! -x /usr/sbin/mariadbd ] \
      || [ ! -e /usr/lib/mono/4.5/System.Windows.Forms.dll ]; then
     apt-get update
     DEBIAN_FRONTEND=noninteractive apt-get install -y mono-devel libmono-system-windows-forms4.0-cil \

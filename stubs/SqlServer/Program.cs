@@ -63,7 +63,7 @@ namespace SqlServerStandIn
                     else Send(Error(50000, 16, "The SQL Server stand-in does not take TDS messages of type " + bType + ".", Done(DONE_ERROR, 0)));
                 }
             }
-            catch (IOException) { }
+            catch (Exception) { }
             finally
             {
                 if (oMaria != null) oMaria.Dispose();
@@ -201,7 +201,7 @@ namespace SqlServerStandIn
                 }
                 oWriter.Write(Done(0, 0));
             }
-            catch (MySqlException oEx)
+            catch (Exception oEx)
             {
                 oWriter.Write(Error(50000, 16, oEx.Message, Done(DONE_ERROR, 0)));
             }
