@@ -86,7 +86,7 @@ namespace WrenchUtility
             this.Name = "frmHelpGrid";
             this.Padding = new System.Windows.Forms.Padding(3);
             this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Details";
             ((System.ComponentModel.ISupportInitialize)(this.grdDetails)).EndInit();
             this.panel1.ResumeLayout(false);
