@@ -160,6 +160,19 @@ namespace WrenchUtility.Tests
             Ui.Find<Button>(oForm, "btnMoveDown").PerformClick();
             Assert.Equal(new[] { "Status", "Document Number", "Owner" }, Shown(oForm, "DESCRIPTION"));
             Assert.Equal(new[] { "1", "2", "3" }, Shown(oForm, "SL_NO"));
+
+            // The script and the bracket check follow the moved order: "(" on Status, now above ") AND".
+            SetRow(oForm, 1, null, "Contains", "DRW-", ") AND");
+            SetRow(oForm, 0, "(", "Equals", "Released", "OR");
+            SetRow(oForm, 2, null, "Is blank", null, null);
+            Assert.Empty(Generate(oForm, 0));
+            Assert.Equal("(\r\n[Status] = 'Released' OR \r\n[Document Number] LIKE '%DRW-%' \r\n)\r\n AND \r\n[Owner] IS NULL  ", Script(oForm));
+
+            // Removing another row keeps the moved order.
+            Select(oForm, 2);
+            Ui.Press(oForm, "Remove Property");
+            Assert.Equal(new[] { "Status", "Document Number" }, Shown(oForm, "DESCRIPTION"));
+            Assert.Equal(new[] { "1", "2" }, Shown(oForm, "SL_NO"));
             oForm.Close();
         }
     }

@@ -122,9 +122,10 @@ namespace WrenchUtility
                 
                 oDtRules.AcceptChanges(); int iSlNo = 1;
 
-                for (int ii = 0; ii < oDtRules.Rows.Count; ii++)
+                DataRow[] drRules = oDtRules.Select(string.Empty, "SL_NO");
+                for (int ii = 0; ii < drRules.Length; ii++)
                 {
-                    oDtRules.Rows[ii]["SL_NO"] = iSlNo;
+                    drRules[ii]["SL_NO"] = iSlNo;
                     iSlNo++;
                 }
                 oDtRules.AcceptChanges();
@@ -141,7 +142,7 @@ namespace WrenchUtility
                 gvRules.PostEditor();
                 oDtRules.AcceptChanges();
                 dtGroupRow = oDtRules.Clone();
-                DataRow[] drGroupRow = oDtRules.Select(@"GROUP_VAL='('  or (APPEND_CONDITION<>'AND' AND APPEND_CONDITION<>'OR' )");
+                DataRow[] drGroupRow = oDtRules.Select(@"GROUP_VAL='('  or (APPEND_CONDITION<>'AND' AND APPEND_CONDITION<>'OR' )", "SL_NO");
                 if (drGroupRow.Length > 0)
                 {
                     dtGroupRow = drGroupRow.CopyToDataTable();
@@ -232,7 +233,8 @@ namespace WrenchUtility
                 gvRules.PostEditor();
                 oDtRules.AcceptChanges();
 
-                for (int ii = 0; ii < oDtRules.Rows.Count; ii++)
+                DataRow[] drRules = oDtRules.Select(string.Empty, "SL_NO");
+                for (int ii = 0; ii < drRules.Length; ii++)
                 {
                     if (sRuleScript.Length > 0) sRuleScript += "\r\n";
 
@@ -241,22 +243,22 @@ namespace WrenchUtility
                     sValue = string.Empty;
 
                     #region "Group Value"
-                    if (oDtRules.Rows[ii]["GROUP_VAL"].ToString().Trim().Length > 0)
+                    if (drRules[ii]["GROUP_VAL"].ToString().Trim().Length > 0)
                     {
-                        sRuleScript += oDtRules.Rows[ii]["GROUP_VAL"].ToString();
+                        sRuleScript += drRules[ii]["GROUP_VAL"].ToString();
                         sRuleScript += "\r\n";
                     }
 
                     #endregion
 
                     #region "Append Details"
-                    sAppend = oDtRules.Rows[ii]["APPEND_CONDITION"].ToString();
+                    sAppend = drRules[ii]["APPEND_CONDITION"].ToString();
                     
                     #endregion
-                    sRuleScript += "[" + oDtRules.Rows[ii]["DESCRIPTION"].ToString() + "]";
+                    sRuleScript += "[" + drRules[ii]["DESCRIPTION"].ToString() + "]";
                     
                     #region "Operator"
-                    iOperId = oTools.ConvertToInt(oDtRules.Rows[ii]["OPERATOR_ID"].ToString());
+                    iOperId = oTools.ConvertToInt(drRules[ii]["OPERATOR_ID"].ToString());
                     switch (iOperId)
                     {
                         case 1:
@@ -297,7 +299,7 @@ namespace WrenchUtility
                     #endregion
 
 
-                    sValue = oDtRules.Rows[ii]["VALUE"].ToString();
+                    sValue = drRules[ii]["VALUE"].ToString();
 
                     #region "Value"
                     if (iOperId <= 6 || iOperId == 10 || iOperId == 11 || iOperId == 12)
@@ -333,7 +335,7 @@ namespace WrenchUtility
                         sAppend = sAppend.Replace(")", "\r\n)\r\n");
                     }
 
-                    if (ii + 1 != oDtRules.Rows.Count)
+                    if (ii + 1 != drRules.Length)
                         sRuleScript += sAppend + " ";
                     else
                     {
