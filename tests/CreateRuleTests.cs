@@ -68,7 +68,10 @@ namespace WrenchUtility.Tests
         [Fact]
         public void AddedPropertiesWithOperatorsGiveTheRuleScript()
         {
+            // Without a saved rule the grid opens empty, with the rule's columns read from the database.
             Form oForm = Open();
+            Assert.Equal(new[] { "gcGroup", "gcPropery", "gcOperator", "gcValue", "gcAppendBy" }, Rules(oForm).Columns.Cast<DataGridViewColumn>().Select(c => c.Name));
+            Assert.Equal(0, Rules(oForm).Rows.Count);
             AddProperties(oForm, "Document Number", "Owner");
             AddProperties(oForm, "Status");
             Assert.Equal(new[] { "Document Number", "Owner", "Status" }, Shown(oForm, "DESCRIPTION"));
@@ -114,9 +117,10 @@ namespace WrenchUtility.Tests
             Assert.Equal(new[] { "" }, Shown(oForm, "VALUE"));
             Assert.Equal("[Owner] IS NULL  ", Script(oForm));
 
-            // A bracket opened and never closed.
+            // A bracket opened and never closed: the warning, and no new script.
             SetRow(oForm, 0, "(", "Equals", "a", null);
             Assert.Equal(new[] { "Please define a valid rule logic(provide brackets properly)." }, Generate(oForm, 1));
+            Assert.Equal("[Owner] IS NULL  ", Script(oForm));
             oForm.Close();
         }
 

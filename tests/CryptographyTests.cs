@@ -8,27 +8,25 @@ namespace WrenchUtility.Tests
     // Jobs 3 and 4: string and file encryption, called as the library's callers call them.
     public class CryptographyTests
     {
-        // The texts come back padded with zeros, which the callers strip (as DBConnection does).
-        static string Plain(string sText) { return sText.Replace("\0", ""); }
-
         [Fact]
         public void StringsComeBackWithTheBuiltInKeyOrAPassword()
         {
+            // Neither text fills whole blocks: the zero padding must not come back.
             foreach (string sText in new[] { "Data Source=127.0.0.1;User ID=wrench;", "Grüße, Ærø – 日本" })
             {
                 string sEncrypted = "", sPlain = "", sErr = "";
                 Assert.Equal(1, Cryptography.Encrypt_String(sText, ref sEncrypted, ref sErr));
                 Assert.NotEqual(sText, sEncrypted);
                 Assert.Equal(1, Cryptography.Decrypt_String(sEncrypted, ref sPlain, ref sErr));
-                Assert.Equal(sText, Plain(sPlain));
+                Assert.Equal(sText, sPlain);
 
                 Assert.Equal(1, Cryptography.Encrypt_String(sText, "s3cret-pass", ref sEncrypted, ref sErr));
                 Assert.Equal(1, Cryptography.Decrypt_String(sEncrypted, "s3cret-pass", ref sPlain, ref sErr));
-                Assert.Equal(sText, Plain(sPlain));
+                Assert.Equal(sText, sPlain);
 
                 sPlain = "";
                 Cryptography.Decrypt_String(sEncrypted, "other-pass", ref sPlain, ref sErr);
-                Assert.NotEqual(sText, Plain(sPlain));
+                Assert.NotEqual(sText, sPlain.Replace("\0", ""));
             }
         }
 

@@ -1,7 +1,7 @@
 // Stand-in for DevExpress XtraGrid (no registry here serves DevExpress): a GridControl that is a
 // Windows Forms DataGridView showing its DataSource through the visible columns of its GridView.
 // Row handles are the displayed row positions. Looks (appearance, menus, grouping, summaries,
-// sorting) are kept as set and do no more.
+// sorting) are kept as set and do no more, but that a grouped column is not shown among the columns.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -50,8 +50,11 @@ namespace DevExpress.XtraGrid
                 if (oView != null)
                 {
                     MultiSelect = oView.OptionsSelection.MultiSelect;
+                    // Columns that the view groups by are no columns of the rows.
+                    List<GridColumn> oGrouped = oView.SortInfo.Take(oView.GroupCount).Select(i => i.Column).ToList();
                     foreach (GridColumn oCol in oView.Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex))
                     {
+                        if (oGrouped.Contains(oCol)) continue;
                         if (odvSource != null && !odvSource.Table.Columns.Contains(oCol.FieldName)) continue;
                         Columns.Add(CreateColumn(oCol));
                     }
@@ -142,7 +145,8 @@ namespace DevExpress.XtraGrid.Columns
 
     public class GridColumnSortInfo
     {
-        public GridColumnSortInfo(GridColumn oColumn, DevExpress.Data.ColumnSortOrder eSortOrder) { }
+        public GridColumnSortInfo(GridColumn oColumn, DevExpress.Data.ColumnSortOrder eSortOrder) { Column = oColumn; }
+        public GridColumn Column { get; }
     }
 }
 

@@ -124,11 +124,13 @@ namespace WrenchUtility
             byte[] vectorArray = System.Text.Encoding.ASCII.GetBytes("IV-PLACEHOLDER!!");
             #endregion
             
+            System.IO.FileStream rfStream = null;
+            System.IO.FileStream wfStream = null;
             try
             {
-                System.IO.FileStream rfStream = new System.IO.FileStream(inName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
+                rfStream = new System.IO.FileStream(inName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 
-                System.IO.FileStream wfStream = new System.IO.FileStream(outName, System.IO.FileMode.OpenOrCreate,
+                wfStream = new System.IO.FileStream(outName, System.IO.FileMode.OpenOrCreate,
                     System.IO.FileAccess.Write);
 
                 wfStream.SetLength(0);
@@ -158,6 +160,12 @@ namespace WrenchUtility
             {
                 rsErr = oEx.Message;
                 return iRetVal;
+            }
+            finally
+            {
+                // Close the streams on every path, an error's too.
+                if (wfStream != null) wfStream.Close();
+                if (rfStream != null) rfStream.Close();
             }
             iRetVal = 1;
             return iRetVal;
@@ -175,13 +183,15 @@ namespace WrenchUtility
             byte[] keyArray = new byte[16];
             byte[] vectorArray = System.Text.Encoding.ASCII.GetBytes("IV-PLACEHOLDER!!");
             #endregion
+            System.IO.FileStream rfStream = null;
+            System.IO.FileStream wfStream = null;
             try
             {
                 keyArray = GenerateByteKey(vsKey);
 
-                System.IO.FileStream rfStream = new System.IO.FileStream(inName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
+                rfStream = new System.IO.FileStream(inName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 
-                System.IO.FileStream wfStream = new System.IO.FileStream(outName, System.IO.FileMode.OpenOrCreate,
+                wfStream = new System.IO.FileStream(outName, System.IO.FileMode.OpenOrCreate,
                     System.IO.FileAccess.Write);
 
                 wfStream.SetLength(0);
@@ -211,6 +221,12 @@ namespace WrenchUtility
             {
                 rsErr = oEx.Message;
                 return iRetVal;
+            }
+            finally
+            {
+                // Close the streams on every path, an error's too.
+                if (wfStream != null) wfStream.Close();
+                if (rfStream != null) rfStream.Close();
             }
             iRetVal = 1;
             return iRetVal;
@@ -246,7 +262,8 @@ namespace WrenchUtility
                 oMS.Close();
                 oCS.Close();
 
-                string sTemp = System.Text.Encoding.Unicode.GetString(oDecrypted, 0, iBytesDecrypted);
+                // Zero padding is not removed by the decryptor: strip it.
+                string sTemp = System.Text.Encoding.Unicode.GetString(oDecrypted, 0, iBytesDecrypted).TrimEnd('\0');
                 rsOut = sTemp;
             }
             catch (System.Exception oEx)
@@ -287,7 +304,8 @@ namespace WrenchUtility
                 oMS.Close();
                 oCS.Close();
 
-                string sTemp = System.Text.Encoding.Unicode.GetString(oDecrypted, 0, iBytesDecrypted);
+                // Zero padding is not removed by the decryptor: strip it.
+                string sTemp = System.Text.Encoding.Unicode.GetString(oDecrypted, 0, iBytesDecrypted).TrimEnd('\0');
                 rsOut = sTemp;
             }
             catch (System.Exception oEx)
@@ -309,11 +327,13 @@ namespace WrenchUtility
             byte[] keyArray = System.Text.Encoding.ASCII.GetBytes("KEY-PLACEHOLDER!");
             byte[] vectorArray = System.Text.Encoding.ASCII.GetBytes("IV-PLACEHOLDER!!");
 
+            System.IO.FileStream rfStream = null;
+            System.IO.FileStream wfStream = null;
             try
             {
-                System.IO.FileStream rfStream = new System.IO.FileStream(inName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
+                rfStream = new System.IO.FileStream(inName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 
-                System.IO.FileStream wfStream = new System.IO.FileStream(outName, System.IO.FileMode.OpenOrCreate,
+                wfStream = new System.IO.FileStream(outName, System.IO.FileMode.OpenOrCreate,
                     System.IO.FileAccess.Write);
 
                 wfStream.SetLength(0);
@@ -343,6 +363,12 @@ namespace WrenchUtility
             {
                 rsErr = oEx.Message;
                 return iRetVal;
+            }
+            finally
+            {
+                // Close the streams on every path, an error's too.
+                if (wfStream != null) wfStream.Close();
+                if (rfStream != null) rfStream.Close();
             }
             iRetVal = 1;
             return iRetVal;
@@ -358,13 +384,15 @@ namespace WrenchUtility
             byte[] keyArray = new byte[16];
             byte[] vectorArray = System.Text.Encoding.ASCII.GetBytes("IV-PLACEHOLDER!!");
 
+            System.IO.FileStream rfStream = null;
+            System.IO.FileStream wfStream = null;
             try
             {
                 keyArray = GenerateByteKey(vsKey);
 
-                System.IO.FileStream rfStream = new System.IO.FileStream(inName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
+                rfStream = new System.IO.FileStream(inName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 
-                System.IO.FileStream wfStream = new System.IO.FileStream(outName, System.IO.FileMode.OpenOrCreate,
+                wfStream = new System.IO.FileStream(outName, System.IO.FileMode.OpenOrCreate,
                     System.IO.FileAccess.Write);
 
                 wfStream.SetLength(0);
@@ -394,6 +422,12 @@ namespace WrenchUtility
             {
                 rsErr = oEx.Message;
                 return iRetVal;
+            }
+            finally
+            {
+                // Close the streams on every path, an error's too.
+                if (wfStream != null) wfStream.Close();
+                if (rfStream != null) rfStream.Close();
             }
             iRetVal = 1;
             return iRetVal;

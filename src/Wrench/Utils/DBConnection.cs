@@ -101,7 +101,11 @@ namespace WrenchUtility
 
             try
             {
-                SetConnection(ref vsParseError);
+                if (SetConnection(ref vsParseError) != 1)
+                {
+                    rsErr = vsParseError;
+                    return 0;
+                }
 
                 oCmd.Connection = oCON;
                 oUDA = new System.Data.SqlClient.SqlDataAdapter(oCmd);
@@ -138,7 +142,11 @@ namespace WrenchUtility
             string vsParseError = string.Empty;
             try
             {
-                SetConnection(ref vsParseError);
+                if (SetConnection(ref vsParseError) != 1)
+                {
+                    rsErr = vsParseError;
+                    return -1;
+                }
                 oCmd.Connection = oCON;
                 oCmd.CommandText = sSql;
                 riRtResult = oCmd.ExecuteNonQuery();

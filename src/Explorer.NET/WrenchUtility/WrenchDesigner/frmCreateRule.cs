@@ -58,6 +58,7 @@ namespace WrenchUtility
                     oDtRules.AcceptChanges();
                     grdRules.DataSource =oDtRules.DefaultView;
                 }
+                ofrmAddProperty.Dispose();
             }
             catch (Exception)
             { }
@@ -83,15 +84,20 @@ namespace WrenchUtility
                 if (dsRules == null || dsRules.Tables.Count == 0)
                     throw new Exception("Failed to read property details.");
 
-                dsRules = new DataSet();
-                dsRules.ReadXml(@"D:\Rule.XML", XmlReadMode.ReadSchema);
+                if (System.IO.File.Exists(@"D:\Rule.XML"))
+                {
+                    dsRules = new DataSet();
+                    dsRules.ReadXml(@"D:\Rule.XML", XmlReadMode.ReadSchema);
+                }
                 oDtRules = dsRules.Tables[0].Copy();
                 oDtRules.DefaultView.Sort = "SL_NO";
                 oDtRules.Columns.Add("OBJECT", typeof(System.String), "0");
                 grdRules.DataSource = oDtRules.DefaultView;
             }
-            catch (Exception)
-            { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
         }
 
         private void button1_Click(object sender, EventArgs e)
@@ -134,7 +140,7 @@ namespace WrenchUtility
             { }
         }
 
-        void ValidateRule()
+        bool ValidateRule()
         {
             try
             {
@@ -181,20 +187,22 @@ namespace WrenchUtility
                     {
                         MessageBox.Show("Please define a valid rule logic(provide brackets properly).", oTools.ApplicationName,
                         MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                        return;
+                        return false;
 
                     }
                 }
             }
             catch (Exception)
             { }
+            return true;
         }
 
         private void btnAddGroup_Click(object sender, EventArgs e)
         {
             try
             {
-                ValidateRule();
+                if (!ValidateRule())
+                    return;
                 string sRuleScript = string.Empty;
                 string sOperator = string.Empty;
                 string sValue = string.Empty;
@@ -299,7 +307,7 @@ namespace WrenchUtility
                     #endregion
 
 
-                    sValue = drRules[ii]["VALUE"].ToString();
+                    sValue = oTools.CompileSQL(drRules[ii]["VALUE"].ToString());
 
                     #region "Value"
                     if (iOperId <= 6 || iOperId == 10 || iOperId == 11 || iOperId == 12)

@@ -155,6 +155,7 @@ namespace WrenchUtility
                 if (iType == iExistingPatern)
                 {
                     Close();
+                    return;
                 }
 
                 ArrayList oSQLList = new ArrayList();
@@ -168,6 +169,11 @@ namespace WrenchUtility
                 //---------------------------------------------------
                 sSQLList[0] = string.Format("*,SELECT DISTINCT OBJECT_TYPE FROM CUSTOM_OBJECT_TYPE_CHAR_LINK");
                 iExecStatus = oTools.GetData(oTools.Native, sSQLList, ref odsOrgValues, ref sMessage);
+                if (iExecStatus != 1)
+                {
+                    MessageBox.Show(sMessage, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    return;
+                }
 
                 DataTable odtOrgField = new DataTable();
                 odtOrgField.Columns.Add("Object", typeof(string));
@@ -269,7 +275,7 @@ namespace WrenchUtility
                                                 "WHERE IS_CUSTOM=1 AND ISNULL(LTRIM(OGF.DEFAULT_VALUE),'') <>'' AND " +
                                                 "CUSTOMIZE_OBJECT=7 ", iObjectType);
 
-                        sSQLList[5] = "*,select LOV_ID,CLASS_ID,CHAR_ID,LOV_VALUE,LOV_DESCRIPTION," + sDisplayPattern + " AS LOV_DISPLAY from CUSTOM_LOV_MSTR ORDER BY CLASS_ID,CHAR_ID,LOV_DISPLAY";
+                        sSQLList[5] = "*,select LOV_ID,CLASS_ID,CHAR_ID,LOV_VALUE,LOV_DESCRIPTION,LOV_DISPLAY from CUSTOM_LOV_MSTR ORDER BY CLASS_ID,CHAR_ID,LOV_DISPLAY";
 
                         sSQLList[6] = string.Format("*,SELECT RC.CUSTOM_RULE_ID,RC.RULE_ID,RC.OBJECT_TYPE,RC.CLASS_ID,RC.CHAR_ID,RC.LOV_TYPE,RC.CONSIDER_ALL_LOV,RCD.LOV_ID " +
                                     ",LM.LOV_VALUE,LM.LOV_DESCRIPTION,LM.LOV_DISPLAY " +
@@ -576,7 +582,6 @@ namespace WrenchUtility
                                     if (sCharValues.Length > 1024)
                                     {
                                         sCharValues = sCharValues.Substring(0, 1021) + "...";
-                                        break;
                                     }
 
                                     //-------------------------------------
@@ -658,30 +663,30 @@ namespace WrenchUtility
                                 }
                             }
                         }
+                    }
+                }
 
-                        //--------------------------
-                        // Total Actions
-                        //--------------------------
+                //--------------------------
+                // Total Actions
+                //--------------------------
 
-                        sMessage = string.Format("UPDATE SYS_CONFIG SET FORMAT_CUST_LOV={0}", iType);
-                        oSQLList.Add(sMessage);
+                sMessage = string.Format("UPDATE SYS_CONFIG SET FORMAT_CUST_LOV={0}", iType);
+                oSQLList.Add(sMessage);
 
-                        //Execute
+                //Execute
 
 
-                        if (oSQLList.Count > 0)
-                        {
-                            sSQLList = new string[oSQLList.Count];
-                            string[] sTemp = new string[oSQLList.Count];
-                            oSQLList.CopyTo(sSQLList);
-                            sMessage = string.Empty;
-                            iExecStatus = oTools.ExecuteSQL(oTools.Native, sSQLList, ref sTemp, ref sMessage);
-                            oSQLList.Clear();
-                            if (iExecStatus != 1)
-                            {
-                                MessageBox.Show(sMessage, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                            }
-                        }
+                if (oSQLList.Count > 0)
+                {
+                    sSQLList = new string[oSQLList.Count];
+                    string[] sTemp = new string[oSQLList.Count];
+                    oSQLList.CopyTo(sSQLList);
+                    sMessage = string.Empty;
+                    iExecStatus = oTools.ExecuteSQL(oTools.Native, sSQLList, ref sTemp, ref sMessage);
+                    oSQLList.Clear();
+                    if (iExecStatus != 1)
+                    {
+                        MessageBox.Show(sMessage, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                 }
 
@@ -706,6 +711,7 @@ namespace WrenchUtility
             }
             catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
             finally
             {
