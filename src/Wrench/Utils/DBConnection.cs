@@ -48,7 +48,6 @@ namespace WrenchUtility
                             if (oRows.Length > 0)
                             {
                                 Cryptography.Decrypt_String(oRows[0]["KEY_VALUE"].ToString(), ref vsConnectString, ref vsErrorDescription);
-                                vsConnectString = vsConnectString.Replace("\0", "");
                             }
 
                             if (vsConnectString.Trim().Length == 0)
