@@ -15,7 +15,7 @@ namespace WrenchUtility {
         private global::DevExpress.XtraGrid.Views.Grid.GridView gridView21;
         private global::DevExpress.XtraGrid.Views.Grid.GridView gridView22;
         private global::DevExpress.XtraGrid.Views.Grid.GridView gridView23;
-        private global::System.Windows.Forms.Button button1;
+        private global::System.Windows.Forms.Button btnRemoveProperty;
         private global::System.Windows.Forms.Button btnAddProperty;
         private global::DevExpress.XtraGrid.Columns.GridColumn gcPropery;
         private global::DevExpress.XtraGrid.Columns.GridColumn gcOperator;
@@ -40,15 +40,15 @@ namespace WrenchUtility {
         private global::System.Windows.Forms.TextBox txtQuery;
         private global::System.Windows.Forms.Label label1;
         private global::DevExpress.XtraGrid.Columns.GridColumn gcSLNO;
-        private global::System.Windows.Forms.Button button2;
+        private global::System.Windows.Forms.Button btnSaveRule;
         private global::System.Windows.Forms.Panel panel8;
         private global::System.Windows.Forms.Panel panel7;
         private global::System.Windows.Forms.Panel panel6;
         private global::System.Windows.Forms.Panel panel5;
         private global::System.Windows.Forms.Button btnMovUp;
         private global::System.Windows.Forms.Button btnMoveDown;
-        private global::System.Windows.Forms.Button button3;
-        private global::System.Windows.Forms.Button btnAddGroup;
+        private global::System.Windows.Forms.Button btnCancel;
+        private global::System.Windows.Forms.Button btnGenerateScript;
         private global::DevExpress.XtraGrid.Columns.GridColumn gcObject;
         private global::System.ComponentModel.IContainer components = null;
         
@@ -64,15 +64,15 @@ namespace WrenchUtility {
         private void InitializeComponent() {
             global::System.ComponentModel.ComponentResourceManager resources = new global::System.ComponentModel.ComponentResourceManager(typeof(frmCreateRule));
             this.panel1 = new global::System.Windows.Forms.Panel();
-            this.button3 = new global::System.Windows.Forms.Button();
-            this.button2 = new global::System.Windows.Forms.Button();
-            this.button1 = new global::System.Windows.Forms.Button();
+            this.btnCancel = new global::System.Windows.Forms.Button();
+            this.btnSaveRule = new global::System.Windows.Forms.Button();
+            this.btnRemoveProperty = new global::System.Windows.Forms.Button();
             this.btnAddProperty = new global::System.Windows.Forms.Button();
             this.panel2 = new global::System.Windows.Forms.Panel();
             this.panel8 = new global::System.Windows.Forms.Panel();
             this.txtQuery = new global::System.Windows.Forms.TextBox();
             this.panel7 = new global::System.Windows.Forms.Panel();
-            this.btnAddGroup = new global::System.Windows.Forms.Button();
+            this.btnGenerateScript = new global::System.Windows.Forms.Button();
             this.panel6 = new global::System.Windows.Forms.Panel();
             this.btnMovUp = new global::System.Windows.Forms.Button();
             this.btnMoveDown = new global::System.Windows.Forms.Button();
@@ -133,9 +133,9 @@ namespace WrenchUtility {
             // 
             // panel1
             // 
-            this.panel1.Controls.Add(this.button3);
-            this.panel1.Controls.Add(this.button2);
-            this.panel1.Controls.Add(this.button1);
+            this.panel1.Controls.Add(this.btnCancel);
+            this.panel1.Controls.Add(this.btnSaveRule);
+            this.panel1.Controls.Add(this.btnRemoveProperty);
             this.panel1.Controls.Add(this.btnAddProperty);
             this.panel1.Dock = global::System.Windows.Forms.DockStyle.Bottom;
             this.panel1.Location = new global::System.Drawing.Point(0, 592);
@@ -143,34 +143,34 @@ namespace WrenchUtility {
             this.panel1.Size = new global::System.Drawing.Size(904, 38);
             this.panel1.TabIndex = 0;
             // 
-            // button3
+            // btnCancel
             // 
-            this.button3.Location = new global::System.Drawing.Point(811, 3);
-            this.button3.Name = "button3";
-            this.button3.Size = new global::System.Drawing.Size(89, 25);
-            this.button3.TabIndex = 3;
-            this.button3.Text = "Cancel";
-            this.button3.UseVisualStyleBackColor = true;
-            this.button3.Click += new global::System.EventHandler(this.button3_Click);
+            this.btnCancel.Location = new global::System.Drawing.Point(811, 3);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new global::System.Drawing.Size(89, 25);
+            this.btnCancel.TabIndex = 3;
+            this.btnCancel.Text = "Cancel";
+            this.btnCancel.UseVisualStyleBackColor = true;
+            this.btnCancel.Click += new global::System.EventHandler(this.btnCancel_Click);
             // 
-            // button2
+            // btnSaveRule
             // 
-            this.button2.Location = new global::System.Drawing.Point(731, 3);
-            this.button2.Name = "button2";
-            this.button2.Size = new global::System.Drawing.Size(83, 25);
-            this.button2.TabIndex = 2;
-            this.button2.Text = "Save Rule";
-            this.button2.UseVisualStyleBackColor = true;
+            this.btnSaveRule.Location = new global::System.Drawing.Point(731, 3);
+            this.btnSaveRule.Name = "btnSaveRule";
+            this.btnSaveRule.Size = new global::System.Drawing.Size(83, 25);
+            this.btnSaveRule.TabIndex = 2;
+            this.btnSaveRule.Text = "Save Rule";
+            this.btnSaveRule.UseVisualStyleBackColor = true;
             // 
-            // button1
+            // btnRemoveProperty
             // 
-            this.button1.Location = new global::System.Drawing.Point(627, 3);
-            this.button1.Name = "button1";
-            this.button1.Size = new global::System.Drawing.Size(100, 26);
-            this.button1.TabIndex = 1;
-            this.button1.Text = "Remove Property";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new global::System.EventHandler(this.button1_Click);
+            this.btnRemoveProperty.Location = new global::System.Drawing.Point(627, 3);
+            this.btnRemoveProperty.Name = "btnRemoveProperty";
+            this.btnRemoveProperty.Size = new global::System.Drawing.Size(100, 26);
+            this.btnRemoveProperty.TabIndex = 1;
+            this.btnRemoveProperty.Text = "Remove Property";
+            this.btnRemoveProperty.UseVisualStyleBackColor = true;
+            this.btnRemoveProperty.Click += new global::System.EventHandler(this.btnRemoveProperty_Click);
             // 
             // btnAddProperty
             // 
@@ -216,22 +216,22 @@ namespace WrenchUtility {
             // 
             // panel7
             // 
-            this.panel7.Controls.Add(this.btnAddGroup);
+            this.panel7.Controls.Add(this.btnGenerateScript);
             this.panel7.Dock = global::System.Windows.Forms.DockStyle.Bottom;
             this.panel7.Location = new global::System.Drawing.Point(47, 551);
             this.panel7.Name = "panel7";
             this.panel7.Size = new global::System.Drawing.Size(225, 41);
             this.panel7.TabIndex = 5;
             // 
-            // btnAddGroup
+            // btnGenerateScript
             // 
-            this.btnAddGroup.Location = new global::System.Drawing.Point(22, 9);
-            this.btnAddGroup.Name = "btnAddGroup";
-            this.btnAddGroup.Size = new global::System.Drawing.Size(179, 26);
-            this.btnAddGroup.TabIndex = 2;
-            this.btnAddGroup.Text = "Generate Script";
-            this.btnAddGroup.UseVisualStyleBackColor = true;
-            this.btnAddGroup.Click += new global::System.EventHandler(this.btnAddGroup_Click);
+            this.btnGenerateScript.Location = new global::System.Drawing.Point(22, 9);
+            this.btnGenerateScript.Name = "btnGenerateScript";
+            this.btnGenerateScript.Size = new global::System.Drawing.Size(179, 26);
+            this.btnGenerateScript.TabIndex = 2;
+            this.btnGenerateScript.Text = "Generate Script";
+            this.btnGenerateScript.UseVisualStyleBackColor = true;
+            this.btnGenerateScript.Click += new global::System.EventHandler(this.btnGenerateScript_Click);
             // 
             // panel6
             // 

@@ -100,7 +100,7 @@ namespace WrenchUtility
             }
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnRemoveProperty_Click(object sender, EventArgs e)
         {
             try
             {
@@ -197,7 +197,7 @@ namespace WrenchUtility
             return true;
         }
 
-        private void btnAddGroup_Click(object sender, EventArgs e)
+        private void btnGenerateScript_Click(object sender, EventArgs e)
         {
             try
             {
@@ -359,7 +359,7 @@ namespace WrenchUtility
             { }
         }
 
-        private void button3_Click(object sender, EventArgs e)
+        private void btnCancel_Click(object sender, EventArgs e)
         {
             Close();
         }
