@@ -73,13 +73,13 @@ namespace WrenchUtility
         void FillFolderRule()
         {
             string sErr = string.Empty;
-            string[] sFilters = new string[1];
+            string[] sSQL = new string[1];
             try
             {                
                 DataSet dsRules = new DataSet();
-                sFilters[0] = string.Format("*,SELECT  '' AS GROUP_VAL,0 AS SL_NO ,FIELD_ID, FIELD_NAME,DESCRIPTION,FIELD_TYPE,TABLE_ALIAS,'Wrench Property' AS PROPERTY_TYPE,0 AS IS_CUSTOM , 2 as EDITOR_TYPE,0 AS OPERATOR_ID,'' AS APPEND_CONDITION,'' VALUE,'' AS INTERNAL_VALUE FROM EXPLORER_RULE_FIELDS\r\n                                WHERE 1=2 order by DESCRIPTION", iObjType);
+                sSQL[0] = string.Format("*,SELECT  '' AS GROUP_VAL,0 AS SL_NO ,FIELD_ID, FIELD_NAME,DESCRIPTION,FIELD_TYPE,TABLE_ALIAS,'Wrench Property' AS PROPERTY_TYPE,0 AS IS_CUSTOM , 2 as EDITOR_TYPE,0 AS OPERATOR_ID,'' AS APPEND_CONDITION,'' VALUE,'' AS INTERNAL_VALUE FROM EXPLORER_RULE_FIELDS\r\n                                WHERE 1=2 order by DESCRIPTION", iObjType);
 
-                if (oTools.GetData(oTools.Native, sFilters, ref dsRules, ref sErr) < 1)
+                if (oTools.GetData(oTools.Native, sSQL, ref dsRules, ref sErr) < 1)
                     throw new Exception(sErr);
                 if (dsRules == null || dsRules.Tables.Count == 0)
                     throw new Exception("Failed to read property details.");
@@ -153,29 +153,29 @@ namespace WrenchUtility
                 {
                     dtGroupRow = drGroupRow.CopyToDataTable();
                     dtGroupRow.DefaultView.Sort = "SL_NO";
-                    string sRuleCount = string.Empty;
+                    string sRuleLogic = string.Empty;
                     string sLogic = string.Empty;
                     for (int ii = 0; ii < dtGroupRow.Rows.Count; ii++)
                     {
                         if (dtGroupRow.Rows[ii]["GROUP_VAL"].ToString().Trim().Length > 0)
-                            sRuleCount += dtGroupRow.Rows[ii]["GROUP_VAL"].ToString().Trim();
+                            sRuleLogic += dtGroupRow.Rows[ii]["GROUP_VAL"].ToString().Trim();
                         sLogic = dtGroupRow.Rows[ii]["APPEND_CONDITION"].ToString().Trim();
                         if(sLogic.Contains(")") || sLogic.Contains("("))
-                            sRuleCount += sLogic;
+                            sRuleLogic += sLogic;
                     }
 
-                    if(sRuleCount.Contains("(") || sRuleCount.Contains(")"))
+                    if(sRuleLogic.Contains("(") || sRuleLogic.Contains(")"))
                     { 
-                        sRuleCount = sRuleCount.Replace(" ", "").Replace("()AND", "").Replace("()OR", "").Replace("AND()", "").Replace("OR()", "").Replace("()","");
+                        sRuleLogic = sRuleLogic.Replace(" ", "").Replace("()AND", "").Replace("()OR", "").Replace("AND()", "").Replace("OR()", "").Replace("()","");
 
-                        if (sRuleCount.Contains("()"))
+                        if (sRuleLogic.Contains("()"))
                         {
                             bool loopCon = true;
                             while (loopCon)
                             {
                                 loopCon = false;
-                                sRuleCount = sRuleCount.Replace(" ", "").Replace("()AND", "").Replace("()OR", "").Replace("AND()", "").Replace("OR()", "").Replace("()", "");
-                                if (sRuleCount.Contains("()"))
+                                sRuleLogic = sRuleLogic.Replace(" ", "").Replace("()AND", "").Replace("()OR", "").Replace("AND()", "").Replace("OR()", "").Replace("()", "");
+                                if (sRuleLogic.Contains("()"))
                                 {
                                     loopCon = true;
                                 }
@@ -183,7 +183,7 @@ namespace WrenchUtility
                             
                         }
                     }
-                    if (sRuleCount.Contains("(") || sRuleCount.Contains(")"))
+                    if (sRuleLogic.Contains("(") || sRuleLogic.Contains(")"))
                     {
                         MessageBox.Show("Please define a valid rule logic(provide brackets properly).", oTools.ApplicationName,
                         MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -331,7 +331,7 @@ namespace WrenchUtility
                                 if (sValue.Length > 0) sValue += " , ";
 
 
-                                sValue += "'" + sTemp[jj].ToString() + "'";
+                                sValue += "'" + sTemp[jj] + "'";
                             }
                             sRuleScript += sValue + " ) ";
                         }
@@ -371,22 +371,22 @@ namespace WrenchUtility
 
         void MoveUpOrDown(string sOperation)
         {
-            int iRowHandler = -1; System.Data.DataRow dataRow = null;
-            int iRowNextHandler = -2; System.Data.DataRow dataRowDown = null;
+            int iNextRowHandle = -1; System.Data.DataRow dataRowUp = null;
+            int iPrevRowHandle = -2; System.Data.DataRow dataRowDown = null;
             System.Data.DataRow dataRowSel = null;
             int iSlNo = -1;
 
             try
             {
-                DevExpress.XtraGrid.Views.Grid.GridView view = gvRules as GridView;
+                DevExpress.XtraGrid.Views.Grid.GridView view = gvRules;
 
                 if (view.GetSelectedRows().Length == 0) return;
 
                 dataRowSel = view.GetDataRow(view.GetSelectedRows()[0]);
                 if (sOperation == "DOWN")
                 {
-                    iRowHandler = view.GetNextVisibleRow(view.GetSelectedRows()[0]);
-                    dataRowDown = view.GetDataRow(iRowHandler);
+                    iNextRowHandle = view.GetNextVisibleRow(view.GetSelectedRows()[0]);
+                    dataRowDown = view.GetDataRow(iNextRowHandle);
                     
                     if (dataRowDown != null)
                     {
@@ -398,14 +398,14 @@ namespace WrenchUtility
                 }
                 else if (sOperation == "UP")
                 {
-                    iRowNextHandler = view.GetPrevVisibleRow(view.GetSelectedRows()[0]);
-                    dataRow = view.GetDataRow(iRowNextHandler);
+                    iPrevRowHandle = view.GetPrevVisibleRow(view.GetSelectedRows()[0]);
+                    dataRowUp = view.GetDataRow(iPrevRowHandle);
                     
-                    if (dataRow != null) 
+                    if (dataRowUp != null) 
                     {
                         int.TryParse(dataRowSel["SL_NO"].ToString(), out iSlNo);
-                        dataRowSel["SL_NO"] = dataRow["SL_NO"];
-                        dataRow["SL_NO"] = iSlNo;
+                        dataRowSel["SL_NO"] = dataRowUp["SL_NO"];
+                        dataRowUp["SL_NO"] = iSlNo;
                     } 
                 }
                 oDtRules.AcceptChanges();
