@@ -19,10 +19,10 @@ namespace WrenchUtility
                 System.Security.Cryptography.PasswordDeriveBytes secretKey = new System.Security.Cryptography.PasswordDeriveBytes(vsEncyptionKey, oSalt);
 
                 // Create a encryptor from the existing secretKey bytes and iVector bytes.
-                System.Security.Cryptography.ICryptoTransform oPassword = myRijndael.CreateEncryptor(secretKey.GetBytes(32), secretKey.GetBytes(16));
+                System.Security.Cryptography.ICryptoTransform oEncryptor = myRijndael.CreateEncryptor(secretKey.GetBytes(32), secretKey.GetBytes(16));
 
                 System.IO.MemoryStream oMS = new System.IO.MemoryStream();
-                System.Security.Cryptography.CryptoStream oCS = new System.Security.Cryptography.CryptoStream(oMS, oPassword, System.Security.Cryptography.CryptoStreamMode.Write);
+                System.Security.Cryptography.CryptoStream oCS = new System.Security.Cryptography.CryptoStream(oMS, oEncryptor, System.Security.Cryptography.CryptoStreamMode.Write);
 
                 oCS.Write(oInput, 0, oInput.Length);
                 oCS.FlushFinalBlock();
@@ -32,8 +32,7 @@ namespace WrenchUtility
                 oMS.Close();
                 oCS.Close();
 
-                string sTemp = System.Convert.ToBase64String(oEncrypted);
-                rsOut = sTemp;
+                rsOut = System.Convert.ToBase64String(oEncrypted);
             }
             catch (System.Exception oEx)
             {
@@ -61,10 +60,10 @@ namespace WrenchUtility
                 System.Security.Cryptography.PasswordDeriveBytes secretKey = new System.Security.Cryptography.PasswordDeriveBytes(vsPassword, oSalt);
 
                 // Create a encryptor from the existing secretKey bytes and iVector bytes.
-                System.Security.Cryptography.ICryptoTransform oPassword = myRijndael.CreateEncryptor(secretKey.GetBytes(32), secretKey.GetBytes(16));
+                System.Security.Cryptography.ICryptoTransform oEncryptor = myRijndael.CreateEncryptor(secretKey.GetBytes(32), secretKey.GetBytes(16));
 
                 System.IO.MemoryStream oMS = new System.IO.MemoryStream();
-                System.Security.Cryptography.CryptoStream oCS = new System.Security.Cryptography.CryptoStream(oMS, oPassword, System.Security.Cryptography.CryptoStreamMode.Write);
+                System.Security.Cryptography.CryptoStream oCS = new System.Security.Cryptography.CryptoStream(oMS, oEncryptor, System.Security.Cryptography.CryptoStreamMode.Write);
 
                 oCS.Write(oInput, 0, oInput.Length);
                 oCS.FlushFinalBlock();
@@ -74,8 +73,7 @@ namespace WrenchUtility
                 oMS.Close();
                 oCS.Close();
 
-                string sTemp = System.Convert.ToBase64String(oEncrypted);
-                rsOut = sTemp;
+                rsOut = System.Convert.ToBase64String(oEncrypted);
             }
             catch (System.Exception oEx)
             {
@@ -92,7 +90,6 @@ namespace WrenchUtility
             int i = 0;
             int Length = 0;
             System.Byte[] oResult = new byte[16];
-            oResult = new System.Byte[16];
             Length = vsIn.Length;
 
             if (Length > 16)
@@ -249,10 +246,10 @@ namespace WrenchUtility
                 System.Security.Cryptography.PasswordDeriveBytes secretKey = new System.Security.Cryptography.PasswordDeriveBytes(vsEncyptionKey, oSalt);
 
                 // Create a decryptor from the existing secretKey bytes and iVector bytes.
-                System.Security.Cryptography.ICryptoTransform oPassword = myRijndael.CreateDecryptor(secretKey.GetBytes(32), secretKey.GetBytes(16));
+                System.Security.Cryptography.ICryptoTransform oDecryptor = myRijndael.CreateDecryptor(secretKey.GetBytes(32), secretKey.GetBytes(16));
 
                 System.IO.MemoryStream oMS = new System.IO.MemoryStream(oInput);
-                System.Security.Cryptography.CryptoStream oCS = new System.Security.Cryptography.CryptoStream(oMS, oPassword,
+                System.Security.Cryptography.CryptoStream oCS = new System.Security.Cryptography.CryptoStream(oMS, oDecryptor,
                     System.Security.Cryptography.CryptoStreamMode.Read);
 
                 byte[] oDecrypted = new byte[oInput.Length];
@@ -263,8 +260,7 @@ namespace WrenchUtility
                 oCS.Close();
 
                 // Zero padding is not removed by the decryptor: strip it.
-                string sTemp = System.Text.Encoding.Unicode.GetString(oDecrypted, 0, iBytesDecrypted).TrimEnd('\0');
-                rsOut = sTemp;
+                rsOut = System.Text.Encoding.Unicode.GetString(oDecrypted, 0, iBytesDecrypted).TrimEnd('\0');
             }
             catch (System.Exception oEx)
             {
@@ -291,10 +287,10 @@ namespace WrenchUtility
                 System.Security.Cryptography.PasswordDeriveBytes secretKey = new System.Security.Cryptography.PasswordDeriveBytes(vsPassword, oSalt);
 
                 // Create a decryptor from the existing secretKey bytes and iVector bytes.
-                System.Security.Cryptography.ICryptoTransform oPassword = myRijndael.CreateDecryptor(secretKey.GetBytes(32), secretKey.GetBytes(16));
+                System.Security.Cryptography.ICryptoTransform oDecryptor = myRijndael.CreateDecryptor(secretKey.GetBytes(32), secretKey.GetBytes(16));
 
                 System.IO.MemoryStream oMS = new System.IO.MemoryStream(oInput);
-                System.Security.Cryptography.CryptoStream oCS = new System.Security.Cryptography.CryptoStream(oMS, oPassword,
+                System.Security.Cryptography.CryptoStream oCS = new System.Security.Cryptography.CryptoStream(oMS, oDecryptor,
                     System.Security.Cryptography.CryptoStreamMode.Read);
 
                 byte[] oDecrypted = new byte[oInput.Length];
@@ -305,8 +301,7 @@ namespace WrenchUtility
                 oCS.Close();
 
                 // Zero padding is not removed by the decryptor: strip it.
-                string sTemp = System.Text.Encoding.Unicode.GetString(oDecrypted, 0, iBytesDecrypted).TrimEnd('\0');
-                rsOut = sTemp;
+                rsOut = System.Text.Encoding.Unicode.GetString(oDecrypted, 0, iBytesDecrypted).TrimEnd('\0');
             }
             catch (System.Exception oEx)
             {
