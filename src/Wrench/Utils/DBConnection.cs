@@ -32,13 +32,8 @@ namespace WrenchUtility
                     {
                         string vsErrorDescription = string.Empty;
                         string vsConnectString = string.Empty;
-                        string vsTemp = string.Empty;
 
                         System.Data.DataSet odsConfigValues = new System.Data.DataSet();
-
-                        string sValue1 = string.Empty;
-                        string sValue3 = string.Empty;
-                        string sValue4 = string.Empty;
 
                         odsConfigValues.ReadXml(System.Windows.Forms.Application.StartupPath + "\\EPCSysConfig.xml");
 
@@ -96,13 +91,13 @@ namespace WrenchUtility
             System.Data.SqlClient.SqlCommand oCmd = new System.Data.SqlClient.SqlCommand();
             System.Data.SqlClient.SqlDataAdapter oUDA = null;
             int iRetVal = 1;
-            string vsParseError = string.Empty;
+            string vsConnectError = string.Empty;
 
             try
             {
-                if (SetConnection(ref vsParseError) != 1)
+                if (SetConnection(ref vsConnectError) != 1)
                 {
-                    rsErr = vsParseError;
+                    rsErr = vsConnectError;
                     return 0;
                 }
 
@@ -138,12 +133,12 @@ namespace WrenchUtility
         {
             System.Data.SqlClient.SqlCommand oCmd = new System.Data.SqlClient.SqlCommand();
             int iRetVal = 1;
-            string vsParseError = string.Empty;
+            string vsConnectError = string.Empty;
             try
             {
-                if (SetConnection(ref vsParseError) != 1)
+                if (SetConnection(ref vsConnectError) != 1)
                 {
-                    rsErr = vsParseError;
+                    rsErr = vsConnectError;
                     return -1;
                 }
                 oCmd.Connection = oCON;
