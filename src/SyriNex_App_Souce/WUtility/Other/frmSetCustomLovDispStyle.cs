@@ -113,7 +113,7 @@ namespace WrenchUtility
             int iType = -1;
             string sMessage = string.Empty;
             string[] sSQLList = new string[8];
-            DataSet odsOrgValues = new DataSet();
+            DataSet odsObjectTypes = new DataSet();
             DataSet odsCursor = new DataSet();
             int iExecStatus = -1;
             string sDisplayPattern = string.Empty;
@@ -167,8 +167,8 @@ namespace WrenchUtility
                 //---------------------------------------------------
                 // Get object types having custom characters
                 //---------------------------------------------------
-                sSQLList[0] = string.Format("*,SELECT DISTINCT OBJECT_TYPE FROM CUSTOM_OBJECT_TYPE_CHAR_LINK");
-                iExecStatus = oTools.GetData(oTools.Native, sSQLList, ref odsOrgValues, ref sMessage);
+                sSQLList[0] = "*,SELECT DISTINCT OBJECT_TYPE FROM CUSTOM_OBJECT_TYPE_CHAR_LINK";
+                iExecStatus = oTools.GetData(oTools.Native, sSQLList, ref odsObjectTypes, ref sMessage);
                 if (iExecStatus != 1)
                 {
                     MessageBox.Show(sMessage, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -182,13 +182,13 @@ namespace WrenchUtility
                 odtOrgField.Columns.Add("Character Name", typeof(string));
                 odtOrgField.AcceptChanges();
 
-                if (odsOrgValues != null && odsOrgValues.Tables.Count > 0 && odsOrgValues.Tables[0].Rows.Count > 0)
+                if (odsObjectTypes != null && odsObjectTypes.Tables.Count > 0 && odsObjectTypes.Tables[0].Rows.Count > 0)
                 {
-                    for (int iObj = 0; iObj < odsOrgValues.Tables[0].Rows.Count; iObj++)
+                    for (int iObj = 0; iObj < odsObjectTypes.Tables[0].Rows.Count; iObj++)
                     {
                         sSQLList = new string[8];
                         sUpdate = string.Empty;
-                        int iObjectType = Convert.ToInt32(odsOrgValues.Tables[0].Rows[iObj]["OBJECT_TYPE"]);
+                        int iObjectType = Convert.ToInt32(odsObjectTypes.Tables[0].Rows[iObj]["OBJECT_TYPE"]);
                         string sTableName = oTools.GetCustomObjectTableName(iObjectType, false);
                         string sRevTableName = oTools.GetCustomObjectTableName(iObjectType, true);
 
@@ -277,15 +277,14 @@ namespace WrenchUtility
 
                         sSQLList[5] = "*,select LOV_ID,CLASS_ID,CHAR_ID,LOV_VALUE,LOV_DESCRIPTION,LOV_DISPLAY from CUSTOM_LOV_MSTR ORDER BY CLASS_ID,CHAR_ID,LOV_DISPLAY";
 
-                        sSQLList[6] = string.Format("*,SELECT RC.CUSTOM_RULE_ID,RC.RULE_ID,RC.OBJECT_TYPE,RC.CLASS_ID,RC.CHAR_ID,RC.LOV_TYPE,RC.CONSIDER_ALL_LOV,RCD.LOV_ID " +
+                        sSQLList[6] = "*,SELECT RC.CUSTOM_RULE_ID,RC.RULE_ID,RC.OBJECT_TYPE,RC.CLASS_ID,RC.CHAR_ID,RC.LOV_TYPE,RC.CONSIDER_ALL_LOV,RCD.LOV_ID " +
                                     ",LM.LOV_VALUE,LM.LOV_DESCRIPTION,LM.LOV_DISPLAY " +
                                     "FROM ORDER_RULE_CUSTOM_DTLS RC " +
                                     "INNER JOIN ORDER_RULE_CUSTOM_LOV_DTLS RCD ON RCD.CUSTOM_RULE_ID=RC.CUSTOM_RULE_ID " +
                                     "INNER JOIN CUSTOM_LOV_MSTR LM ON LM.LOV_ID=RCD.LOV_ID " +
                                     "WHERE RC.LOV_TYPE=1 " +
-                                    "ORDER BY CUSTOM_RULE_ID,LOV_VALUE "
-                                    );
-                        sSQLList[7] = string.Format("*,SELECT CUSTOM_RULE_ID  FROM ORDER_RULE_CUSTOM_DTLS RC WHERE RC.LOV_TYPE=1");
+                                    "ORDER BY CUSTOM_RULE_ID,LOV_VALUE ";
+                        sSQLList[7] = "*,SELECT CUSTOM_RULE_ID  FROM ORDER_RULE_CUSTOM_DTLS RC WHERE RC.LOV_TYPE=1";
 
                         iExecStatus = oTools.GetData(oTools.Native, sSQLList, ref odsCursor, ref sMessage);
                         if (iExecStatus != 1)
@@ -337,7 +336,7 @@ namespace WrenchUtility
                                 if (odrSelect.Length > 0)
                                 {
                                     odtDistObjRow = odrSelect.CopyToDataTable();
-                                    oiListCharDistinct = odtDistObjRow.AsEnumerable().Select(r => r.Field<int>("CHAR_ID")).Distinct().ToList<int>();
+                                    oiListCharDistinct = odtDistObjRow.AsEnumerable().Select(r => r.Field<int>("CHAR_ID")).Distinct().ToList();
                                     for (int i1 = 0; i1 < oiListCharDistinct.Count; i1++) //Take char By char
                                     {
                                         sCharValues = string.Empty;
@@ -423,7 +422,7 @@ namespace WrenchUtility
                                 if (odrSelect.Length > 0)
                                 {
                                     odtDistObjRow = odrSelect.CopyToDataTable();
-                                    oiListCharDistinct = odtDistObjRow.AsEnumerable().Select(r => r.Field<int>("CHAR_ID")).Distinct().ToList<int>();
+                                    oiListCharDistinct = odtDistObjRow.AsEnumerable().Select(r => r.Field<int>("CHAR_ID")).Distinct().ToList();
                                     for (int i1 = 0; i1 < oiListCharDistinct.Count; i1++)
                                     {
                                         sCharValues = string.Empty;
@@ -540,10 +539,10 @@ namespace WrenchUtility
                                     {
                                         if (sDefaultIntList.Length > 0)
                                             odrSelect = odsCursor.Tables[5].Select(" CHAR_ID=" + iCharId + " AND CLASS_ID=" + iClassId
-                                                                                    + " AND LOV_ID=" + sSelectCharValue[j].ToString());
+                                                                                    + " AND LOV_ID=" + sSelectCharValue[j]);
                                         else
                                             odrSelect = odsCursor.Tables[5].Select(" CHAR_ID=" + iCharId + " AND CLASS_ID=" + iClassId
-                                                                                    + " AND LOV_DISPLAY='" + oTools.CompileSQL(sSelectCharValue[j].ToString()) + "'");
+                                                                                    + " AND LOV_DISPLAY='" + oTools.CompileSQL(sSelectCharValue[j]) + "'");
 
                                         if (odrSelect.Length > 0)
                                         {
@@ -605,7 +604,7 @@ namespace WrenchUtility
                                             odrOrgValue["Character Name"] = odrRow["CHAR_NAME"];
                                             odtOrgField.Rows.Add(odrOrgValue);
                                         }
-                                        catch (Exception excError)
+                                        catch (Exception)
                                         {
 
                                         }
