@@ -8,7 +8,7 @@ using Xunit;
 
 namespace WrenchUtility.Tests
 {
-    // Job 1, Create Rule: frmCreateRule as the example opens it, with properties picked in frmAddProperty.
+    // Create Rule: frmCreateRule as the example opens it, with properties picked in frmAddProperty.
     public class CreateRuleTests
     {
         static Form Open()

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace WrenchUtility.Tests
 {
-    // Jobs 3 and 4: string and file encryption, called as the library's callers call them.
+    // String and file encryption, called as the library's callers call them.
     public class CryptographyTests
     {
         [Fact]

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace WrenchUtility.Tests
 {
-    // Job 5: DBConnection with the settings beside the program and the SQL Server stand-in over MariaDB.
+    // DBConnection with the settings beside the program and the SQL Server stand-in over MariaDB.
     public class DBConnectionTests
     {
         [Fact]

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace WrenchUtility.Tests
 {
-    // Job 2, Set Custom LOV Display Pattern: frmSetCustomLovDispStyle as the example opens it, on the sample data.
+    // Set Custom LOV Display Pattern: frmSetCustomLovDispStyle as the example opens it, on the sample data.
     public class LovDisplayTests
     {
         static Form Open()

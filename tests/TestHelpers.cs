@@ -1,4 +1,4 @@
-// Test helpers: the database that the jobs run on (through the SQL Server stand-in), and a driver that
+// Test helpers: the database that the dialogs run on (through the SQL Server stand-in), and a driver that
 // answers modal dialogs and message boxes from a WinForms timer, so that no test waits on a screen.
 using System;
 using System.Collections.Generic;
